@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+
+namespace ZendaRen
+{
+    public partial class FormMain : Form
+    {
+    } 
+} 
