@@ -9,7 +9,6 @@ using System.Resources;
 using System.IO.Ports;
 using Microsoft.Win32;
 using System.Media;
-using Ini;
 namespace ZendaRen
 {
 	public partial class FormMain : Form

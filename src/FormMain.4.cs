@@ -48,9 +48,10 @@ namespace ZendaRen
         {
             UInt32 iBuffer = 0;
 
-            // The driver needs the raw Win32 handle of the AutoResetEvent as a 32-bit number. The
-            // driver signals this event whenever frames arrive on the current channel.
-            iBuffer = Convert.ToUInt32(eventReceive.SafeWaitHandle.DangerousGetHandle().ToInt32());
+            // The driver takes the raw handle of the AutoResetEvent as a 32-bit number: its low 32
+            // bits, which is the whole handle wherever a handle fits in 32 bits. The driver signals
+            // this event whenever frames arrive on the current channel.
+            iBuffer = unchecked((UInt32)eventReceive.SafeWaitHandle.DangerousGetHandle().ToInt64());
             // Register the event before entering the wait loop. If registration fails the thread
             // returns at once and no frames are ever read.
             TPCANStatus stsResult = PCANBasic.SetValue(ucDataPeakCANCurrentHandle, TPCANParameter.PCAN_RECEIVE_EVENT, ref iBuffer, sizeof(UInt32));

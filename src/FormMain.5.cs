@@ -9,8 +9,6 @@ using System.Resources;
 using Peak;
 using Peak.Can;
 using Peak.Can.Basic;
-using Peak.Can.Basic.BackwardCompatibility;
-using Peak.IsoTp;
 
 namespace ZendaRen
 {

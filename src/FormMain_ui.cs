@@ -28,6 +28,33 @@ namespace ZendaRen
         /// be stored.
         /// </summary>
         private static readonly byte CAN_CHANNELS_MAX = 18;
+
+        /// <summary>
+        /// Channel handles of the PEAK adapters, in the order in which the channels are probed.
+        /// </summary>
+        private static readonly byte PCAN_PCIBUS1 = 0x41;
+        private static readonly byte PCAN_PCIBUS2 = 0x42;
+        private static readonly byte PCAN_PCIBUS3 = 0x43;
+        private static readonly byte PCAN_PCIBUS4 = 0x44;
+        private static readonly byte PCAN_PCIBUS5 = 0x45;
+        private static readonly byte PCAN_PCIBUS6 = 0x46;
+        private static readonly byte PCAN_PCIBUS7 = 0x47;
+        private static readonly byte PCAN_PCIBUS8 = 0x48;
+        private static readonly byte PCAN_USBBUS1 = 0x51;
+        private static readonly byte PCAN_USBBUS2 = 0x52;
+        private static readonly byte PCAN_USBBUS3 = 0x53;
+        private static readonly byte PCAN_USBBUS4 = 0x54;
+        private static readonly byte PCAN_USBBUS5 = 0x55;
+        private static readonly byte PCAN_USBBUS6 = 0x56;
+        private static readonly byte PCAN_USBBUS7 = 0x57;
+        private static readonly byte PCAN_USBBUS8 = 0x58;
+        private static readonly byte PCAN_PCCBUS1 = 0x61;
+        private static readonly byte PCAN_PCCBUS2 = 0x62;
+        /// <summary>
+        /// The channel condition that the driver reports for a channel that can be opened.
+        /// </summary>
+        private static readonly UInt32 PCAN_CHANNEL_AVAILABLE = 1;
+        private static readonly byte CAN_MSG_DATA_LEN_8 = 8;
         /// <summary>
         /// This array is static, so all FormMain instances share it.
         /// </summary>

@@ -384,8 +384,8 @@ namespace ZendaRen
                     // Self healing detected.
                     if (FormMain.aDataMsgDELAC102.ucDCabAcFcCommonEDS == 0)
                     {
-                        if ((FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)DELAC101.ErrorMode.OFF) || 
-                            (FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)DELAC101.ErrorMode.IDLE))
+                        if ((FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)FormMain.SIGNAL_D_CAB_AC_MODE.VENTILATION) || 
+                            (FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)FormMain.SIGNAL_D_CAB_AC_MODE.READY_FOR_COOLING))
                         {
                             Test_okay();
                         }

@@ -406,8 +406,8 @@ namespace ZendaRen
                             {
                                 // Passes only when the EDS flag is back at 0 and the mode is 1 or
                                 // 0x0C; otherwise it keeps waiting until the stage limit.
-                                if ((FormMain.aDataMsgDELAC101.ucDCabAcMode == 1) ||
-                                    (FormMain.aDataMsgDELAC101.ucDCabAcMode == 0x0C))
+                                if ((FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)FormMain.SIGNAL_D_CAB_AC_MODE.VENTILATION) ||
+                                    (FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)FormMain.SIGNAL_D_CAB_AC_MODE.READY_FOR_COOLING))
                                     Test_okay();
                             }
                             // check current stage runtime
