@@ -579,10 +579,6 @@ namespace ZendaRen
             {
                 buttonOnline.Enabled = true;
             }
-            // Whatever the branch above decided, this line leaves the Online button enabled, so
-            // after this method the button state does not depend on the interface ID or on relay
-            // initialization.
-            buttonOnline.Enabled = true;
         }
 
 

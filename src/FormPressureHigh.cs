@@ -181,7 +181,7 @@ namespace ZendaRen
         private void FormPressureHigh_Load(object sender, EventArgs e)
         {
             // Set window details.
-            toolTipPressureHigh.SetToolTip(this.gbPressureHigh, FormMain.LocRM.GetString("TEXT_TOOLTIP_BUTTON_LOW_PRESSURE"));
+            toolTipPressureHigh.SetToolTip(this.gbPressureHigh, FormMain.LocRM.GetString("TEXT_TOOLTIP_BUTTON_HIGH_PRESSURE"));
         }
 
         private void FormPressureHigh_Shown(object sender, EventArgs e)

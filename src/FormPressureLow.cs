@@ -199,7 +199,7 @@ namespace ZendaRen
         /// <param name="e">EventArgs: the arguments of type EventArgs</param>
         private void FormPressureLow_Load(object sender, System.EventArgs e)
         {
-            toolTipPressureLow.SetToolTip(this.gbPressureLow, FormMain.LocRM.GetString("TEXT_TOOLTIP_BUTTON_HIGH_PRESSURE"));
+            toolTipPressureLow.SetToolTip(this.gbPressureLow, FormMain.LocRM.GetString("TEXT_TOOLTIP_BUTTON_LOW_PRESSURE"));
         }
 
         /// <summary>

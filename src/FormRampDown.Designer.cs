@@ -100,7 +100,7 @@ namespace ZendaRen
         private void FormRampDown_Load(object sender, EventArgs e)
         {
             // Set tooltips
-            toolTipRampDown.SetToolTip(gbInfo, FormMain.LocRM.GetString("TEXT_TOOLTIP_COMPRESSSOR_RAMP_DOWN"));
+            toolTipRampDown.SetToolTip(gbInfo, FormMain.LocRM.GetString("TEXT_TOOLTIP_COMPRESSOR_RAMP_DOWN"));
         }
 
         #region Private Methods

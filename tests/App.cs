@@ -1,0 +1,145 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZendaRen.Tests
+{
+    /// <summary>
+    /// Starts the program's main window as Program.Main does, on a bus file that the test writes,
+    /// answers its dialogs from timers and reads back what the stand-ins print.
+    /// </summary>
+    public sealed class App : IDisposable
+    {
+        public const string REGISTRY_SUBKEY = "SOFTWARE\\Eltavel\\Eltavel Control Test 3.0";
+        public const string ECU_55 = "00001009 55 0A 52 03";
+        public const BindingFlags ANY = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public readonly FormMain Main;
+        public readonly string BusFile = Path.GetTempFileName();
+        private readonly StringWriter aOut = new StringWriter();
+        private readonly TextWriter aConsole = Console.Out;
+
+        public App(params string[] aBus) : this(Agree, aBus)
+        {
+        }
+
+        public static void Agree(FormStartInfo f)
+        {
+            Get<CheckBox>(f, "cbConfirmation").Checked = true;
+            Get<Button>(f, "buttonAgree").PerformClick();
+        }
+
+        public App(Action<FormStartInfo> aNotice, params string[] aBus)
+        {
+            File.WriteAllLines(BusFile, aBus);
+            Environment.SetEnvironmentVariable("PCAN_BUS_FILE", BusFile);
+            Console.SetOut(TextWriter.Synchronized(aOut));
+            Main = new FormMain();
+            Answer(aNotice);
+            Main.Show();
+            Pump(300);
+        }
+
+        public string Output { get { return aOut.ToString(); } }
+
+        /// <summary>The frames sent since the last call, one "TX ..." line each.</summary>
+        public string[] Sent()
+        {
+            string[] aLines = Output.Split('\n').Select(s => s.Trim()).Where(s => s.StartsWith("TX ")).ToArray();
+            aOut.GetStringBuilder().Clear();
+            return aLines;
+        }
+
+        public void Bus(params string[] aLines)
+        {
+            File.AppendAllLines(BusFile, aLines);
+        }
+
+        public static void Pump(int iMilliseconds)
+        {
+            DateTime tEnd = DateTime.Now.AddMilliseconds(iMilliseconds);
+            while (DateTime.Now < tEnd)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>Runs the action on the next open form of type T that is not the main window.</summary>
+        public static void Answer<T>(Action<T> aAction) where T : Form
+        {
+            System.Windows.Forms.Timer aTimer = new System.Windows.Forms.Timer { Interval = 50 };
+            aTimer.Tick += (s, e) =>
+            {
+                T aForm = Application.OpenForms.OfType<T>().FirstOrDefault(f => !(f is FormMain) && f.Visible);
+                if (aForm == null) return;
+                aTimer.Stop();
+                aAction(aForm);
+            };
+            aTimer.Start();
+        }
+
+        /// <summary>Answers the next message box with its default button and keeps its text.</summary>
+        public static void AnswerMessage(Action<string> aText)
+        {
+            Answer<Form>(f => { aText(String.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.Controls.OfType<Button>().First().PerformClick(); });
+        }
+
+        public static T Get<T>(object o, string sName)
+        {
+            return (T)o.GetType().GetField(sName, ANY).GetValue(o);
+        }
+
+        public static object Static(string sName)
+        {
+            return typeof(FormMain).GetField(sName, ANY).GetValue(null);
+        }
+
+        public static object Call(object o, string sMethod, params object[] aArgs)
+        {
+            return o.GetType().GetMethod(sMethod, ANY).Invoke(o, aArgs);
+        }
+
+        /// <summary>Calls the Click handler that the designer joined to the named button.</summary>
+        public static void Click(object o, string sButton)
+        {
+            Call(o, sButton + "_Click", null, EventArgs.Empty);
+        }
+
+        public string Text(string sControl)
+        {
+            object o = Get<object>(Main, sControl);
+            return (o is ToolStripItem) ? ((ToolStripItem)o).Text : ((Control)o).Text;
+        }
+
+        public void Online()
+        {
+            Click(Main, "buttonOnline");
+            Pump(100);
+        }
+
+        /// <summary>Checks a mode radio button as a user does, which runs its handler.</summary>
+        public void Mode(string sRadio)
+        {
+            Get<RadioButton>(Main, sRadio).Checked = true;
+            Pump(50);
+        }
+
+        public void Dispose()
+        {
+            Answer<FormCloseInfo>(f => Click(f, "buttonOK"));
+            Main.Close();
+            Pump(100);
+            Main.Dispose();
+            Console.SetOut(aConsole);
+            File.Delete(BusFile);
+        }
+    }
+}
