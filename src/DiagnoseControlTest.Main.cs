@@ -213,13 +213,13 @@ namespace ZendaRen
                         bDataUIUpdateInProgress = true;
                         Application.DoEvents();
                         if(ucDataOperationMode == 2)
-                            rbOperationModeHV.Select();
+                            rbOperationModeHV.Checked = true;
                         else if (ucDataOperationMode == 3)
-                            rbOperationModeAC.Select();
+                            rbOperationModeAC.Checked = true;
                         else if (ucDataOperationMode == 4)
-                            rbOperationModeHeatPump.Select();
+                            rbOperationModeHeatPump.Checked = true;
                         else if (ucDataOperationMode == 5)
-                            rbOperationModeTest.Select();
+                            rbOperationModeTest.Checked = true;
                         bDataUIUpdateInProgress = false;
                         Application.DoEvents();
                     }
@@ -614,7 +614,7 @@ namespace ZendaRen
                         ui16DataSC600OperationModeACTimeout--;
                         if (ui16DataSC600OperationModeACTimeout == 0)
                         {
-                            rbOperationModeTest.Select();
+                            rbOperationModeTest.Checked = true;
                             Application.DoEvents();
                         }
                     }

@@ -552,7 +552,7 @@ namespace ZendaRen
             // and the UI start out in agreement.
             ucDataOperationMode = 1;
             
-            rbOperationModePassive.Select();
+            rbOperationModePassive.Checked = true;
             
             rbOperationModePassive.Enabled = false;
             rbOperationModeHV.Enabled = false;
@@ -613,7 +613,7 @@ namespace ZendaRen
 
             // Passive is selected before it is enabled, matching the default state set in
             // Core_ui_default_set.
-            rbOperationModePassive.Select();
+            rbOperationModePassive.Checked = true;
             rbOperationModePassive.Enabled = true;
         }
 

@@ -553,7 +553,7 @@ namespace ZendaRen
 				// Init RadioButton to Cooling
 				this.bUIUpdateInProgress = true; 
 				Application.DoEvents(); 
-				this.rbCooling.Select();
+				this.rbCooling.Checked = true;
 				Application.DoEvents(); 
 				FormMain.aDataMsgSimulink0F06.ucReverseValve = 0x55;
 				Application.DoEvents(); 
@@ -640,7 +640,7 @@ namespace ZendaRen
 			Application.DoEvents(); 
 			// Selecting cooling matches the cooling valve value just sent; the flag stops a second
 			// send.
-			this.rbCooling.Select();
+			this.rbCooling.Checked = true;
 			Application.DoEvents(); 
 			this.bUIUpdateInProgress = false; 
 			Application.DoEvents();

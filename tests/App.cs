@@ -26,8 +26,15 @@ namespace ZendaRen.Tests
         private readonly StringWriter aOut = new StringWriter();
         private readonly TextWriter aConsole = Console.Out;
 
-        public App(params string[] aBus) : this(Agree, aBus)
+        /// <summary>Starts with the default settings.</summary>
+        public App(params string[] aBus) : this(Agree, Defaults(aBus))
         {
+        }
+
+        private static string[] Defaults(string[] aBus)
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(REGISTRY_SUBKEY, false);
+            return aBus;
         }
 
         public static void Agree(FormStartInfo f)
@@ -49,12 +56,15 @@ namespace ZendaRen.Tests
 
         public string Output { get { return aOut.ToString(); } }
 
-        /// <summary>The frames sent since the last call, one "TX ..." line each.</summary>
+        /// <summary>The frames sent since the last Clear, one "TX ..." line each.</summary>
         public string[] Sent()
         {
-            string[] aLines = Output.Split('\n').Select(s => s.Trim()).Where(s => s.StartsWith("TX ")).ToArray();
+            return Output.Split('\n').Select(s => s.Trim()).Where(s => s.StartsWith("TX ")).ToArray();
+        }
+
+        public void Clear()
+        {
             aOut.GetStringBuilder().Clear();
-            return aLines;
         }
 
         public void Bus(params string[] aLines)
@@ -72,24 +82,37 @@ namespace ZendaRen.Tests
             }
         }
 
-        /// <summary>Runs the action on the next open form of type T that is not the main window.</summary>
-        public static void Answer<T>(Action<T> aAction) where T : Form
+        /// <summary>
+        /// Runs the action on the next open form of type T that is not the main window, once its
+        /// Shown handler has run: on a later tick than the one that found it, and not from a tick
+        /// that fires inside that handler.
+        /// </summary>
+        public static void Answer<T>(Action<T> aAction, string sType = null) where T : Form
         {
             System.Windows.Forms.Timer aTimer = new System.Windows.Forms.Timer { Interval = 50 };
+            T aSeen = null;
             aTimer.Tick += (s, e) =>
             {
-                T aForm = Application.OpenForms.OfType<T>().FirstOrDefault(f => !(f is FormMain) && f.Visible);
-                if (aForm == null) return;
+                T aForm = Application.OpenForms.OfType<T>().FirstOrDefault(f => !(f is FormMain) && f.Visible && (sType == null || f.GetType().Name == sType));
+                if (aForm == null || aForm != aSeen || new System.Diagnostics.StackTrace().ToString().Contains(aForm.GetType().Name + "_Shown"))
+                {
+                    aSeen = aForm;
+                    return;
+                }
                 aTimer.Stop();
                 aAction(aForm);
             };
             aTimer.Start();
         }
 
-        /// <summary>Answers the next message box with its default button and keeps its text.</summary>
+        /// <summary>Answers the next message box with its first button and hands on its text.</summary>
         public static void AnswerMessage(Action<string> aText)
         {
-            Answer<Form>(f => { aText(String.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.Controls.OfType<Button>().First().PerformClick(); });
+            Answer<Form>(f =>
+            {
+                aText((string)f.GetType().GetField("msgbox_text", ANY).GetValue(f));
+                f.Controls.OfType<Button>().First().PerformClick();
+            }, "MessageBoxForm");
         }
 
         public static T Get<T>(object o, string sName)
@@ -111,6 +134,13 @@ namespace ZendaRen.Tests
         public static void Click(object o, string sButton)
         {
             Call(o, sButton + "_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>Stops the named timer and calls its Tick handler instead, as often as it would fire.</summary>
+        public static void Tick(object o, string sTimer, int iCount)
+        {
+            Get<System.Windows.Forms.Timer>(o, sTimer).Stop();
+            for (int i = 0; i < iCount; i++) Call(o, sTimer + "_Tick", null, EventArgs.Empty);
         }
 
         public string Text(string sControl)
