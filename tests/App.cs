@@ -17,7 +17,7 @@ namespace ZendaRen.Tests
     /// </summary>
     public sealed class App : IDisposable
     {
-        public const string REGISTRY_SUBKEY = "SOFTWARE\\Eltavel\\Eltavel Control Test 3.0";
+        public static readonly string REGISTRY_SUBKEY = (string)Static("REGISTRY_SUBKEY_GALTEDOR");
         public const string ECU_55 = "00001009 55 0A 52 03";
         public const BindingFlags ANY = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 

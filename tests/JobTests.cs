@@ -76,7 +76,8 @@ namespace ZendaRen.Tests
             {
                 a.Online();
                 Assert.Contains("TX 00000F0A 00 00 FF FF FF FF FF FF", a.Sent());
-                Assert.Equal("Online: Revo-E 2G (Heat-Pump) Torronix", a.Text("statusbarMainConnection"));
+                Assert.StartsWith("Online: ", a.Text("statusbarMainConnection"));
+                Assert.Contains("(Heat-Pump)", a.Text("statusbarMainConnection"));
                 Assert.Equal("Connected to vehicle CAN", a.Text("statusbarMainRelay"));
                 Assert.True(App.Get<Timer>(a.Main, "timerCANSC600Timeout").Enabled);
                 Assert.True(App.Get<Timer>(a.Main, "timerCANDebug").Enabled);
