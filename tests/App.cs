@@ -143,6 +143,24 @@ namespace ZendaRen.Tests
             for (int i = 0; i < iCount; i++) Call(o, sTimer + "_Tick", null, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Opens the staged test dialog T with the named main-window button, presses Start, drives
+        /// the test and hands back its status text before Finish.
+        /// </summary>
+        public string StagedTest<T>(string sButton, Action<T> aDrive) where T : Form
+        {
+            string sStatus = null;
+            Answer<T>(f =>
+            {
+                Click(f, "buttonStart");
+                aDrive(f);
+                sStatus = Get<Label>(f, "valueTestStatus").Text;
+                Click(f, "buttonFinish");
+            });
+            Click(Main, sButton);
+            return sStatus;
+        }
+
         public string Text(string sControl)
         {
             object o = Get<object>(Main, sControl);

@@ -275,10 +275,8 @@ namespace ZendaRen.Tests
         {
             using (App a = TestMode())
             {
-                string sStatus = null;
-                App.Answer<FormPressureLow>(f =>
+                Assert.Equal("All ok", a.StagedTest<FormPressureLow>("buttonComponentTestPressureLow", f =>
                 {
-                    App.Click(f, "buttonStart");
                     FormMain.aDataMsgDELAC100.ucDEIAcSpeed = 26;
                     App.Tick(f, "timerTimeout", 1 + 601);
                     Assert.Contains("TX 00000F02 32 00 64 00 00 00 AA 00", a.Sent());
@@ -289,11 +287,7 @@ namespace ZendaRen.Tests
                     FormMain.aDataMsgDELAC102.ucDCabAcFcCommonEDS = 0;
                     FormMain.aDataMsgDELAC101.ucDCabAcMode = (byte)FormMain.SIGNAL_D_CAB_AC_MODE.VENTILATION;
                     App.Tick(f, "timerTimeout", 1);
-                    sStatus = App.Get<Label>(f, "valueTestStatus").Text;
-                    App.Click(f, "buttonFinish");
-                });
-                App.Click(a.Main, "buttonComponentTestPressureLow");
-                Assert.Equal("All ok", sStatus);
+                }));
             }
         }
 
@@ -302,10 +296,8 @@ namespace ZendaRen.Tests
         {
             using (App a = TestMode())
             {
-                string sStatus = null;
-                App.Answer<FormPressureHigh>(f =>
+                Assert.Equal("All ok", a.StagedTest<FormPressureHigh>("buttonComponentTestPressureHigh", f =>
                 {
-                    App.Click(f, "buttonStart");
                     FormMain.aDataMsgDELAC100.ucDEIAcSpeed = 26;
                     App.Tick(f, "timerTimeout", 1 + 301);
                     Assert.Contains("TX 00000F02 00 00 64 00 46 00 AA 00", a.Sent());
@@ -316,11 +308,7 @@ namespace ZendaRen.Tests
                     FormMain.aDataMsgDELAC102.ucDCabAcFcCommonEDS = 0;
                     FormMain.aDataMsgDELAC101.ucDCabAcMode = (byte)FormMain.SIGNAL_D_CAB_AC_MODE.READY_FOR_COOLING;
                     App.Tick(f, "timerTimeout", 1);
-                    sStatus = App.Get<Label>(f, "valueTestStatus").Text;
-                    App.Click(f, "buttonFinish");
-                });
-                App.Click(a.Main, "buttonComponentTestPressureHigh");
-                Assert.Equal("All ok", sStatus);
+                }));
             }
         }
 

@@ -154,19 +154,13 @@ namespace ZendaRen.Tests
         {
             using (App a = JobTests.TestMode())
             {
-                string sStatus = null;
-                App.Answer<FormPressureLow>(f =>
+                Assert.Equal("Error", a.StagedTest<FormPressureLow>("buttonComponentTestPressureLow", f =>
                 {
-                    App.Click(f, "buttonStart");
                     FormMain.aDataMsgDELAC100.ucDEIAcSpeed = 26;
                     App.Tick(f, "timerTimeout", 1 + 601);
                     FormMain.aDataMsgDELAC102.ucDCabAcFcCommonEDS = 1;
                     App.Tick(f, "timerTimeout", 1);
-                    sStatus = App.Get<Label>(f, "valueTestStatus").Text;
-                    App.Click(f, "buttonFinish");
-                });
-                App.Click(a.Main, "buttonComponentTestPressureLow");
-                Assert.Equal("Error", sStatus);
+                }));
             }
         }
 
@@ -175,19 +169,13 @@ namespace ZendaRen.Tests
         {
             using (App a = JobTests.TestMode())
             {
-                string sStatus = null;
-                App.Answer<FormPressureHigh>(f =>
+                Assert.Equal("Error", a.StagedTest<FormPressureHigh>("buttonComponentTestPressureHigh", f =>
                 {
-                    App.Click(f, "buttonStart");
                     FormMain.aDataMsgDELAC100.ucDEIAcSpeed = 26;
                     App.Tick(f, "timerTimeout", 1 + 301);
                     FormMain.aDataMsgSimulink1002.ui16CondenserPressure = 153 * 256;
                     App.Tick(f, "timerTimeout", 1);
-                    sStatus = App.Get<Label>(f, "valueTestStatus").Text;
-                    App.Click(f, "buttonFinish");
-                });
-                App.Click(a.Main, "buttonComponentTestPressureHigh");
-                Assert.Equal("Error", sStatus);
+                }));
             }
         }
     }
