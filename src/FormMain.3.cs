@@ -149,6 +149,12 @@ namespace ZendaRen
                                 {
                                     foreach (object item in target)
                                     {
+                                        // Under Mono a closed message box stays among OwnedForms; only
+                                        // the program's own forms have resources to apply.
+                                        if ((item is Form) && (item.GetType().Assembly != typeof(FormMain).Assembly))
+                                        {
+                                            continue;
+                                        }
                                         PropertyInfo pi2 = item.GetType().GetProperty("Name");
                                         // Every enumerated item must have a Name property with a
                                         // non-null value; otherwise this line throws.

@@ -50,6 +50,9 @@ namespace ZendaRen.Tests
             Console.SetOut(TextWriter.Synchronized(aOut));
             Main = new FormMain();
             Answer(aNotice);
+            // Application.Run, which Program.Main calls, makes the main window the owner of each message box.
+            Type tThread = typeof(Application).GetNestedType("MWFThread", ANY);
+            tThread.GetProperty("Context", ANY).SetValue(tThread.GetProperty("Current", ANY).GetValue(null), new ApplicationContext(Main));
             Main.Show();
             Pump(300);
         }

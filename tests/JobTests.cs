@@ -395,6 +395,14 @@ namespace ZendaRen.Tests
             {
                 using (App a = new App(App.ECU_55))
                 {
+                    a.Online();
+                    string sText = null;
+                    App.AnswerMessage(s => sText = s);
+                    App.Call(a.Main, "menuMainToolsOptions_Click", null, EventArgs.Empty);
+                    Assert.Equal("Please disconnect CAN first", sText);
+                    App.Click(a.Main, "buttonOffline");
+                    App.Pump(100);
+
                     App.Answer<FormOptions>(f =>
                     {
                         App.Get<RadioButton>(f, "rbFahrenheit").Checked = true;
@@ -406,12 +414,6 @@ namespace ZendaRen.Tests
                     Assert.Equal("&Datei", a.Text("menuMainFile"));
                     Assert.Equal("Vom Fahrzeug-CAN getrennt", a.Text("statusbarMainRelay"));
                     Assert.Equal("0,0 °F", a.Text("valueMeasurementRoomTemperature"));
-
-                    a.Online();
-                    string sText = null;
-                    App.AnswerMessage(s => sText = s);
-                    App.Call(a.Main, "menuMainToolsOptions_Click", null, EventArgs.Empty);
-                    Assert.Equal("Bitte zuerst CAN trennen", sText);
                 }
                 using (RegistryKey k = Registry.CurrentUser.OpenSubKey(App.REGISTRY_SUBKEY))
                 {
