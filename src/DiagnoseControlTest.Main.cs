@@ -453,6 +453,7 @@ namespace ZendaRen
             Core_ui_main_form_get_position();
             FormCondenser aForm = new FormCondenser();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
         }
@@ -461,6 +462,7 @@ namespace ZendaRen
             Core_ui_main_form_get_position();
             FormEvaporator aForm = new FormEvaporator();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
         }
@@ -486,6 +488,7 @@ namespace ZendaRen
             Core_ui_main_form_get_position();
             FormCompressor aForm = new FormCompressor();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
         }
@@ -494,6 +497,7 @@ namespace ZendaRen
             Core_ui_main_form_get_position();
             FormMagnetValve aForm = new FormMagnetValve();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
         }
@@ -516,6 +520,7 @@ namespace ZendaRen
             Core_ui_main_form_get_position();
             FormPressureLow aForm = new FormPressureLow();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
         }
@@ -538,6 +543,7 @@ namespace ZendaRen
             Core_ui_main_form_get_position();
             FormPressureHigh aForm = new FormPressureHigh();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
         }
@@ -546,6 +552,7 @@ namespace ZendaRen
             Core_ui_main_form_get_position();
             FormFlaps aForm = new FormFlaps();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
         }
@@ -561,6 +568,7 @@ namespace ZendaRen
 
             FormReverseValve aForm = new FormReverseValve();
             aForm.ShowDialog();
+            aForm.Dispose();
 
             Core_component_test_stop_all();
 
@@ -692,9 +700,7 @@ namespace ZendaRen
             uint ui32RegData01;
             uint ui32RegData02;
             RegistryKey registryKeyUser = Registry.CurrentUser;
-            // A missing subkey returns false, which makes the caller write the defaults. The
-            // opened subkey is never closed here, and neither is the base key on this early
-            // return.
+            // A missing subkey returns false, which makes the caller write the defaults.
             RegistryKey registryKeyUserSubKey = registryKeyUser.OpenSubKey(REGISTRY_SUBKEY_GALTEDOR);
             if (registryKeyUserSubKey == null)
             {
@@ -710,10 +716,12 @@ namespace ZendaRen
             }
             catch
             {
+                registryKeyUserSubKey.Close();
                 return false;
             }
             ui32DataParamTemperatureMode = ui32RegData01;
             ui32DataParamLanguage = ui32RegData02;
+            registryKeyUserSubKey.Close();
             registryKeyUser.Close();
             return true;
         }
@@ -729,6 +737,7 @@ namespace ZendaRen
                 RegistryKey registryKeyUserSubKey = registryKeyUser.CreateSubKey(REGISTRY_SUBKEY_GALTEDOR);
                 registryKeyUserSubKey.SetValue(REGISTRY_KEY_DWORD_TEMPERATURE_MODE, ui32RegData01, RegistryValueKind.DWord);
                 registryKeyUserSubKey.SetValue(REGISTRY_KEY_DWORD_LANGUAGE, ui32RegData02, RegistryValueKind.DWord);
+                registryKeyUserSubKey.Close();
                 registryKeyUser.Close();
             }
             catch

@@ -155,6 +155,7 @@ namespace ZendaRen
             this.toolTipCompressor.SetToolTip(this, WinFormStrings.TEXT_TOOLTIP_ERROR_LOW_VOLTAGE_24V);
             this.Load += new System.EventHandler(this.FormCompressor_Load);
             this.Shown += new System.EventHandler(this.FormCompressor_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCompressor_FormClosing);
             this.gbCompressor.ResumeLayout(false);
             this.gbCompressor.PerformLayout();
             this.ResumeLayout(false);
@@ -234,6 +235,12 @@ namespace ZendaRen
             // running.
             Test_stop();
             this.DialogResult = DialogResult.OK;
+        }
+
+        private void FormCompressor_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The close box leaves without Finish, so the compressor is stopped here as well.
+            Test_stop();
         }
 
         private void timerTimeout_Tick(object sender, EventArgs e)

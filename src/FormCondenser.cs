@@ -114,6 +114,7 @@ namespace ZendaRen
             this.Name = "FormCondenser";
             this.Load += new System.EventHandler(this.FormCondenser_Load);
             this.Shown += new System.EventHandler(this.FormCondenser_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCondenser_FormClosing);
             this.gbCondenser.ResumeLayout(false);
             this.gbCondenser.PerformLayout();
             this.ResumeLayout(false);
@@ -173,6 +174,12 @@ namespace ZendaRen
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
+        private void FormCondenser_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            // The close box leaves without Finish, so the fan is stopped here as well.
+            Test_stop();
+        }
+
         private void timerTimeout_Tick(object sender, System.EventArgs e)
         {
             if (ui16FansTimeout > 0)
@@ -181,8 +188,9 @@ namespace ZendaRen
                 pbTimeout.Value += 1;
                 System.Windows.Forms.Application.DoEvents();
             }
+            // Checking speed 0 runs its handler, which stops the fan, so the buttons show it.
             if (ui16FansTimeout == 0)
-                Test_stop();
+                rbSpeed0.Checked = true;
         }
         #endregion
         #region Methods

@@ -181,6 +181,7 @@ namespace ZendaRen
             this.toolTipEvaporator.SetToolTip( this, WinFormStrings.TEXT_TOOLTIP_HVAC_DEICING);
             this.Load += new System.EventHandler(this.FormEvaporator_Load);
             this.Shown += new System.EventHandler(this.FormEvaporator_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormEvaporator_FormClosing);
             this.gbEvaporator.ResumeLayout(false);
             this.gbEvaporator.PerformLayout();
             this.ResumeLayout(false);
@@ -288,6 +289,14 @@ namespace ZendaRen
         }
 
         /// <summary>
+        /// The close box leaves without Finish, so the fan is stopped here as well.
+        /// </summary>
+        private void FormEvaporator_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            Test_stop();
+        }
+
+        /// <summary>
         /// This method implements the Tick event of the Timeout timer
         /// </summary>
         /// <param name="sender">object: the sender of this event</param>
@@ -303,8 +312,9 @@ namespace ZendaRen
                 System.Windows.Forms.Application.DoEvents();
             }
             // Not an else, so the fan is stopped on the same tick the counter reaches zero.
+            // Checking speed 0 runs its handler, which stops the fan, so the buttons show it.
             if (ui16FansTimeout == 0)
-                Test_stop();
+                rbSpeed0.Checked = true;
         }
         #endregion
         #region Methods

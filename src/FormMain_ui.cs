@@ -933,6 +933,7 @@ namespace ZendaRen
             FormDeIcingValve FormDeIcingValve = new FormDeIcingValve();
             // ShowDialog blocks until the dialog closes.
             FormDeIcingValve.ShowDialog();
+            FormDeIcingValve.Dispose();
             // Stopping all component tests after the dialog closes means no test started from the
             // dialog keeps running once it is gone, however the dialog was closed.
             Core_component_test_stop_all();                                               

@@ -156,6 +156,7 @@ namespace ZendaRen
             this.toolTipPressureHigh.SetToolTip(this, WinFormStrings.TEXT_TOOLTIP_HVAC_DEICING);
             this.Load += new System.EventHandler(this.FormPressureHigh_Load);
             this.Shown += new System.EventHandler(this.FormPressureHigh_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormPressureHigh_FormClosing);
             this.gbPressureHigh.ResumeLayout(false);
             this.gbPressureHigh.PerformLayout();
             this.ResumeLayout(false);
@@ -212,6 +213,12 @@ namespace ZendaRen
         {
             this.Test_stop();
             this.DialogResult = DialogResult.OK;
+        }
+
+        private void FormPressureHigh_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The close box leaves without Finish, so the test is stopped here as well.
+            this.Test_stop();
         }
 
         private void timerTimeout_Tick(object sender, EventArgs e)
@@ -320,12 +327,13 @@ namespace ZendaRen
                         {
                             bHighPressureReceived = true;
                         }
+                    }
 
-                        // Pressure too high.
-                        if (dCondenserPressure > 24.0 )
-                        {
-                            Test_error();
-                        }
+                    // Pressure too high, also once 18 bar has been latched.
+                    if (dCondenserPressure > 24.0 )
+                    {
+                        Test_error();
+                        return;
                     }
                     
                     // AC common error.
@@ -358,6 +366,7 @@ namespace ZendaRen
                         else
                         {
                             Test_error();
+                            return;
                         }
                     }
                     
@@ -365,6 +374,7 @@ namespace ZendaRen
                     if (!FormMain.Core_compoment_test_error_check_without_common_eds())
                     {
                         Test_error();
+                        return;
                     }
 
                     // Check timout.
@@ -388,6 +398,7 @@ namespace ZendaRen
                             (FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)FormMain.SIGNAL_D_CAB_AC_MODE.READY_FOR_COOLING))
                         {
                             Test_okay();
+                            return;
                         }
                     }
 

@@ -184,6 +184,7 @@ namespace ZendaRen
             this.toolTipPressureLow.SetToolTip( this, WinFormStrings.TEXT_TOOLTIP_HVAC_DEICING);
             this.Load += new System.EventHandler(this.FormPressureLow_Load);
             this.Shown += new System.EventHandler(this.FormPressureLow_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormPressureLow_FormClosing);
             this.gbPressureLow.ResumeLayout(false);
             this.gbPressureLow.PerformLayout();
             this.ResumeLayout(false);
@@ -257,6 +258,14 @@ namespace ZendaRen
         }
 
         /// <summary>
+        /// The close box leaves without Finish, so the test is stopped here as well.
+        /// </summary>
+        private void FormPressureLow_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            Test_stop();
+        }
+
+        /// <summary>
         /// This method implements the Tick event of the Timeout timer
         /// </summary>
         /// <param name="sender">object: the sender of this event</param>
@@ -282,7 +291,10 @@ namespace ZendaRen
                 case (byte)STAGE.P1_COMPRESSOR_SPEED_UP:
                             // stage 1 - s current compressor and pressure status
                             if (FormMain.Core_compoment_test_error_check_all() == false) 
+                            {
                                 Test_error() ;
+                                return ;
+                            }
                             // check current stage runtime
                             if (ucTimeout < FormMain.COMPONENT_TEST_STAGE_PRESSURE_LOW_COMPRESSOR_SPEED_UP)
                             {
@@ -312,7 +324,10 @@ namespace ZendaRen
                 case (byte)STAGE.P2_IDLE_CYCLE:
                             // stage 2 - s current compressor and pressure status
                             if (FormMain.Core_compoment_test_error_check_all() == false) 
+                            {
                                 Test_error() ;
+                                return ;
+                            }
                             // check current stage runtime
                             if (ucTimeout < FormMain.COMPONENT_TEST_STAGE_PRESSURE_LOW_IDLE_CYCLE)
                             {
@@ -343,17 +358,18 @@ namespace ZendaRen
                 case (byte)STAGE.P3_WAIT_FOR_ERROR:
 
                             // Two thresholds: below 2 bar only latches, below 1.2 bar fails. For
-                            // example, 1.5 bar latches and the test goes on, while 1.1 bar latches
-                            // and fails in the same tick. Once latched, pressure is no longer
-                            // checked here.
+                            // example, 1.5 bar latches and the test goes on, while 1.1 bar fails,
+                            // also once latched.
                             if (!bLowPressureReceived)
                             {
                                 if(dbValuePressure < 2)
                                     bLowPressureReceived = true ;
-                                // check for final error - low pressure switch shutdown should be received before ...
-                                if (dbValuePressure < 1.2) 
-                                    Test_error() ;
-
+                            }
+                            // check for final error - low pressure switch shutdown should be received before ...
+                            if (dbValuePressure < 1.2) 
+                            {
+                                Test_error() ;
+                                return ;
                             }
                             // check only for high pressure error
                             if (FormMain.aDataMsgDELAC102.ucDCabAcFcCommonEDS == 1) 
@@ -382,11 +398,17 @@ namespace ZendaRen
                                     Application.DoEvents();
                                 }
                                 else
-                                 Test_error() ;
+                                {
+                                    Test_error() ;
+                                    return ;
+                                }
                             }
                             // check other errors except pre. switch and high pressure
                             if (FormMain.Core_compoment_test_error_check_without_common_eds() == false) 
+                            {
                                 Test_error() ;
+                                return ;
+                            }
                             
                             // check current stage runtime
                             if (ucTimeout < FormMain.COMPONENT_TEST_STAGE_PRESSURE_LOW_WAIT_FOR_ERROR)
@@ -408,7 +430,10 @@ namespace ZendaRen
                                 // 0x0C; otherwise it keeps waiting until the stage limit.
                                 if ((FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)FormMain.SIGNAL_D_CAB_AC_MODE.VENTILATION) ||
                                     (FormMain.aDataMsgDELAC101.ucDCabAcMode == (byte)FormMain.SIGNAL_D_CAB_AC_MODE.READY_FOR_COOLING))
+                                {
                                     Test_okay();
+                                    return ;
+                                }
                             }
                             // check current stage runtime
                             if (ucTimeout < FormMain.COMPONENT_TEST_STAGE_PRESSURE_LOW_WAIT_FOR_SELF_HEALING)

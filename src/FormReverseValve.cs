@@ -195,6 +195,7 @@ namespace ZendaRen
 			this.toolTipReverseValve.SetToolTip(this, WinFormStrings.TEXT_TOOLTIP_HVAC_DEICING);
 			this.Load += new System.EventHandler(this.FormReverseValve_Load);
 			this.Shown += new System.EventHandler(this.FormReverseValve_Shown);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormReverseValve_FormClosing);
 			this.gbTestBasic.ResumeLayout(false);
 			this.gbTestBasic.PerformLayout();
 			this.gbTestFull.ResumeLayout(false);
@@ -359,6 +360,13 @@ namespace ZendaRen
 			// the dialog closes.
 			Test_stop();
 			DialogResult = DialogResult.OK;
+		}
+
+		///<summary> The close box leaves without Finish, so the test is stopped here as well. </summary>
+
+		private void FormReverseValve_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			Test_stop();
 		}
 
         ///<summary> FormReverseValve의 TimerTimeout의 타이머 이벤트 핸들러를 처리하는 기능 </summary>

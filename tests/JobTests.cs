@@ -200,6 +200,7 @@ namespace ZendaRen.Tests
                     f.GetType().GetField("ui16FansTimeout", App.ANY).SetValue(f, (ushort)1);
                     App.Tick(f, "timerTimeout", 1);
                     aTimedOut = a.Sent();
+                    Assert.True(App.Get<RadioButton>(f, "rbSpeed0").Checked);
                     App.Click(f, "buttonFinish");
                 });
                 App.Click(a.Main, "buttonComponentTestCondenser");
@@ -218,6 +219,9 @@ namespace ZendaRen.Tests
                 {
                     App.Get<RadioButton>(f, "rbSpeed100").Checked = true;
                     aStarted = a.Sent();
+                    f.GetType().GetField("ui16FansTimeout", App.ANY).SetValue(f, (ushort)1);
+                    App.Tick(f, "timerTimeout", 1);
+                    Assert.True(App.Get<RadioButton>(f, "rbSpeed0").Checked);
                     App.Click(f, "buttonFinish");
                 });
                 App.Click(a.Main, "buttonComponentTestEvaporator");

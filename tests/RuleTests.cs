@@ -150,6 +150,42 @@ namespace ZendaRen.Tests
         }
 
         [Fact]
+        public void LowPressureTestKeepsAnErrorSeenWhileTheCompressorSpeedsUp()
+        {
+            using (App a = JobTests.TestMode())
+            {
+                Assert.Equal("Error", a.StagedTest<FormPressureLow>("buttonComponentTestPressureLow", f =>
+                {
+                    FormMain.aDataMsgDELAC100.ucDEIAcSpeed = 26;
+                    FormMain.aDataMsgDELAC102.ucDCabAcFcIcing = 1;
+                    App.Tick(f, "timerTimeout", 1);
+                }));
+            }
+        }
+
+        /// <summary>Below 1.2 bar fails, with the switch flag in the same tick and after 2 bar was latched.</summary>
+        [Theory]
+        [InlineData(1, 563)]
+        [InlineData(0, 768, 563)]
+        public void LowPressureTestFailsBelow1Point2Bar(byte ucEds, params int[] aRaw)
+        {
+            using (App a = JobTests.TestMode())
+            {
+                Assert.Equal("Error", a.StagedTest<FormPressureLow>("buttonComponentTestPressureLow", f =>
+                {
+                    FormMain.aDataMsgDELAC100.ucDEIAcSpeed = 26;
+                    App.Tick(f, "timerTimeout", 1 + 601);
+                    FormMain.aDataMsgDELAC102.ucDCabAcFcCommonEDS = ucEds;
+                    foreach (int iRaw in aRaw)
+                    {
+                        FormMain.aDataMsgSimulink1003.ui16SuctionPressure = (ushort)iRaw;
+                        App.Tick(f, "timerTimeout", 1);
+                    }
+                }));
+            }
+        }
+
+        [Fact]
         public void LowPressureTestFailsOnEdsBeforeLowPressure()
         {
             using (App a = JobTests.TestMode())
@@ -164,8 +200,11 @@ namespace ZendaRen.Tests
             }
         }
 
-        [Fact]
-        public void HighPressureTestFailsAbove24Bar()
+        /// <summary>Above 24 bar fails, at once and after 18 bar was latched.</summary>
+        [Theory]
+        [InlineData(153)]
+        [InlineData(147, 153)]
+        public void HighPressureTestFailsAbove24Bar(params int[] aRaw)
         {
             using (App a = JobTests.TestMode())
             {
@@ -173,9 +212,36 @@ namespace ZendaRen.Tests
                 {
                     FormMain.aDataMsgDELAC100.ucDEIAcSpeed = 26;
                     App.Tick(f, "timerTimeout", 1 + 301);
-                    FormMain.aDataMsgSimulink1002.ui16CondenserPressure = 153 * 256;
-                    App.Tick(f, "timerTimeout", 1);
+                    foreach (int iRaw in aRaw)
+                    {
+                        FormMain.aDataMsgSimulink1002.ui16CondenserPressure = (ushort)(iRaw * 256);
+                        App.Tick(f, "timerTimeout", 1);
+                    }
                 }));
+            }
+        }
+
+        /// <summary>The window's close box stops a running test as Finish does.</summary>
+        [Theory]
+        [InlineData("buttonComponentTestEvaporator", "FormEvaporator", "rbSpeed50")]
+        [InlineData("buttonComponentTestPressureHigh", "FormPressureHigh", "buttonStart")]
+        public void ClosingATestDialogStopsItsTest(string sButton, string sForm, string sStart)
+        {
+            using (App a = JobTests.TestMode())
+            {
+                bool bRunning = false, bStopped = false;
+                App.Answer<Form>(f =>
+                {
+                    RadioButton rb = App.Get<object>(f, sStart) as RadioButton;
+                    if (rb != null) rb.Checked = true; else App.Click(f, sStart);
+                    System.Windows.Forms.Timer aTimer = App.Get<System.Windows.Forms.Timer>(f, "timerTimeout");
+                    bRunning = aTimer.Enabled;
+                    f.Close();
+                    bStopped = !aTimer.Enabled;
+                }, sForm);
+                App.Click(a.Main, sButton);
+                Assert.True(bRunning);
+                Assert.True(bStopped);
             }
         }
     }
